@@ -1,7 +1,6 @@
 namespace O.Menu.Ins.Trader
 {
     using System;
-    using System.Runtime.CompilerServices;
     using O.BizControl;
     using O.BizControl.GridControls;
     using O.EquityCommon;
@@ -30,7 +29,7 @@ namespace O.Menu.Ins.Trader
         [DisplayName("执行操作")]
         [BarBrowsable(true), ColumnWidth(70, -1, -1, true)]
         public configType Type { get; set; }
-        [ColumnWidth(0x32, -1, -1, true), DisplayName("错误编号"), BarBrowsable(true)]
+        [ColumnWidth(50, -1, -1, true), DisplayName("错误编号"), BarBrowsable(true)]
         public int ErrorNo { get; set; }
         [BarBrowsable(true), DisplayName("操作员编号"), ColumnWidth(70, -1, -1, true)]
         public int OperatorNo { get; set; }

@@ -5,7 +5,6 @@ namespace O.Menu.Ins.Trader
     using O.Common.Thread;
     using System;
     using System.Collections.Generic;
-    using System.Runtime.CompilerServices;
 
     public class TraderPresenter : ITraderPresenter
     {

@@ -40,11 +40,11 @@ namespace O.Menu.Ins.Trader
             this.traderPanel1.Location = new Point(0, 0);
             this.traderPanel1.Margin = new Padding(3, 4, 3, 4);
             this.traderPanel1.Name = "traderPanel1";
-            this.traderPanel1.Size = new Size(0x498, 0x2dc);
+            this.traderPanel1.Size = new Size(1176, 732);
             this.traderPanel1.TabIndex = 0;
             base.AutoScaleDimensions = new SizeF(7f, 17f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x498, 0x2dc);
+            base.ClientSize = new Size(1176, 732);
             base.Controls.Add(this.traderPanel1);
             base.Name = "TraderView";
             base.ResumeLayout(false);
