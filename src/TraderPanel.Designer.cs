@@ -20,14 +20,14 @@ namespace O.Menu.Ins.Trader
             this.gvTrader = new O.BizControl.GridControls.OGridView();
             this.oPanelTop = new O.BizControl.BaseControl.OPanel();
             this.oSplitter1 = new O.BizControl.BaseControl.OSplitter();
-            this.oFBtnCancle = new O.BizControl.BaseControl.OFlatButton();
+            this.oFBtnCancel = new O.BizControl.BaseControl.OFlatButton();
             this.oBtnSetOperator = new O.BizControl.BaseControl.OFlatButton();
-            this.oPanelBotton = new O.BizControl.BaseControl.OPanel();
+            this.oPanelBottom = new O.BizControl.BaseControl.OPanel();
             this.lblCount = new O.BizControl.BaseControl.OLabel();
             ((System.ComponentModel.ISupportInitialize)(this.gcTrader)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvTrader)).BeginInit();
             this.oPanelTop.SuspendLayout();
-            this.oPanelBotton.SuspendLayout();
+            this.oPanelBottom.SuspendLayout();
             this.SuspendLayout();
             // 
             // gcTrader
@@ -59,7 +59,7 @@ namespace O.Menu.Ins.Trader
             // 
             this.oPanelTop.BackColorStyle = O.BizControl.BaseControl.PnlBackColorEnum.ToolBar;
             this.oPanelTop.Controls.Add(this.oSplitter1);
-            this.oPanelTop.Controls.Add(this.oFBtnCancle);
+            this.oPanelTop.Controls.Add(this.oFBtnCancel);
             this.oPanelTop.Controls.Add(this.oBtnSetOperator);
             this.oPanelTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.oPanelTop.Location = new System.Drawing.Point(0, 0);
@@ -78,16 +78,16 @@ namespace O.Menu.Ins.Trader
             this.oSplitter1.TabIndex = 2;
             this.oSplitter1.TabStop = false;
             // 
-            // oFBtnCancle
+            // oFBtnCancel
             // 
-            this.oFBtnCancle.ButtonStyleEx = O.BizControl.BaseControl.FlatButtonStyleEx.Normal;
-            this.oFBtnCancle.Font = new System.Drawing.Font("Arial", 9F);
-            this.oFBtnCancle.Location = new System.Drawing.Point(97, 2);
-            this.oFBtnCancle.Name = "oFBtnCancle";
-            this.oFBtnCancle.Size = new System.Drawing.Size(78, 28);
-            this.oFBtnCancle.TabIndex = 1;
-            this.oFBtnCancle.Text = "取消设置";
-            this.oFBtnCancle.Click += new System.EventHandler(this.oFBtnCancle_Click);
+            this.oFBtnCancel.ButtonStyleEx = O.BizControl.BaseControl.FlatButtonStyleEx.Normal;
+            this.oFBtnCancel.Font = new System.Drawing.Font("Arial", 9F);
+            this.oFBtnCancel.Location = new System.Drawing.Point(97, 2);
+            this.oFBtnCancel.Name = "oFBtnCancel";
+            this.oFBtnCancel.Size = new System.Drawing.Size(78, 28);
+            this.oFBtnCancel.TabIndex = 1;
+            this.oFBtnCancel.Text = "取消设置";
+            this.oFBtnCancel.Click += new System.EventHandler(this.oFBtnCancel_Click);
             // 
             // oBtnSetOperator
             // 
@@ -100,16 +100,16 @@ namespace O.Menu.Ins.Trader
             this.oBtnSetOperator.Text = "设置交易员";
             this.oBtnSetOperator.Click += new System.EventHandler(this.oBtnSetOperator_Click);
             // 
-            // oPanelBotton
+            // oPanelBottom
             // 
-            this.oPanelBotton.BackColorStyle = O.BizControl.BaseControl.PnlBackColorEnum.ToolBar;
-            this.oPanelBotton.Controls.Add(this.lblCount);
-            this.oPanelBotton.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.oPanelBotton.Location = new System.Drawing.Point(0, 820);
-            this.oPanelBotton.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.oPanelBotton.Name = "oPanelBotton";
-            this.oPanelBotton.Size = new System.Drawing.Size(1167, 30);
-            this.oPanelBotton.TabIndex = 2;
+            this.oPanelBottom.BackColorStyle = O.BizControl.BaseControl.PnlBackColorEnum.ToolBar;
+            this.oPanelBottom.Controls.Add(this.lblCount);
+            this.oPanelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.oPanelBottom.Location = new System.Drawing.Point(0, 820);
+            this.oPanelBottom.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.oPanelBottom.Name = "oPanelBottom";
+            this.oPanelBottom.Size = new System.Drawing.Size(1167, 30);
+            this.oPanelBottom.TabIndex = 2;
             // 
             // lblCount
             // 
@@ -126,7 +126,7 @@ namespace O.Menu.Ins.Trader
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.gcTrader);
             this.Controls.Add(this.oPanelTop);
-            this.Controls.Add(this.oPanelBotton);
+            this.Controls.Add(this.oPanelBottom);
             this.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "TraderPanel";
@@ -134,7 +134,7 @@ namespace O.Menu.Ins.Trader
             ((System.ComponentModel.ISupportInitialize)(this.gcTrader)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvTrader)).EndInit();
             this.oPanelTop.ResumeLayout(false);
-            this.oPanelBotton.ResumeLayout(false);
+            this.oPanelBottom.ResumeLayout(false);
             this.ResumeLayout(false);
         }
         #endregion
@@ -142,10 +142,10 @@ namespace O.Menu.Ins.Trader
         private O.BizControl.GridControls.OGridControl gcTrader;
         private O.BizControl.GridControls.OGridView gvTrader;
         private O.BizControl.BaseControl.OPanel oPanelTop;
-        private O.BizControl.BaseControl.OPanel oPanelBotton;
+        private O.BizControl.BaseControl.OPanel oPanelBottom;
         private O.BizControl.BaseControl.OLabel lblCount;
         private O.BizControl.BaseControl.OFlatButton oBtnSetOperator;
-        private O.BizControl.BaseControl.OFlatButton oFBtnCancle;
+        private O.BizControl.BaseControl.OFlatButton oFBtnCancel;
         private O.BizControl.BaseControl.OSplitter oSplitter1;
     }
 }

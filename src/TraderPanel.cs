@@ -52,7 +52,7 @@ namespace O.Menu.Ins.Trader
             }
             catch (Exception ex)
             {
-                OMsgBoxUtility.ShowException(FindForm(), new OException(Resources.CacaheInitError, ex));
+                OMsgBoxUtility.ShowException(FindForm(), new OException(Resources.CacheInitError, ex));
             }
 
             RegisterVisibleAutoRunHandler(RefreshTrader, 2000, true);
@@ -76,7 +76,7 @@ namespace O.Menu.Ins.Trader
             traderPresenter.AddTrader(traderList);
         }
 
-        private void oFBtnCancle_Click(object sender, EventArgs e)
+        private void oFBtnCancel_Click(object sender, EventArgs e)
         {
             if (gvTrader.SelectedRowsCount == 0)
             {
@@ -210,7 +210,7 @@ namespace O.Menu.Ins.Trader
             GetAllOperatorCache();
             gcTrader.RefreshDataSource();
 
-            setTeaderInfo(localTrader.Count, localTrader.Where(temp => temp.IsTrader).Count());
+            setTraderInfo(localTrader.Count, localTrader.Where(temp => temp.IsTrader).Count());
         }
 
         private void GetAllOperatorCache()
@@ -246,9 +246,9 @@ namespace O.Menu.Ins.Trader
             return traderList;
         }
 
-        private void setTeaderInfo(int OperatorCount, int TraderCount)
+        private void setTraderInfo(int OperatorCount, int TraderCount)
         {
-            oPanelBotton.SuspendLayout();
+            oPanelBottom.SuspendLayout();
             SuspendLayout();
             try
             {
@@ -256,8 +256,8 @@ namespace O.Menu.Ins.Trader
             }
             finally
             {
-                oPanelBotton.ResumeLayout(false);
-                oPanelBotton.PerformLayout();
+                oPanelBottom.ResumeLayout(false);
+                oPanelBottom.PerformLayout();
                 ResumeLayout(false);
             }
         }

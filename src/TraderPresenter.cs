@@ -34,7 +34,7 @@ namespace O.Menu.Ins.Trader
                         tempCache.UpdateIsTrader(true);
                         tempCache.UpdateNeedCurTrader(true);
 
-                        this.sendCacheUpdataMsg(tempCache);
+                        this.sendCacheUpdateMsg(tempCache);
                     }
                 });
                 this.asyncManager.CallView<List<TraderInfoResult>>(new Action<List<TraderInfoResult>>(this.traderView.ShowTraderResult), traderResult);
@@ -66,7 +66,7 @@ namespace O.Menu.Ins.Trader
                         tempCache.UpdateIsTrader(false);
                         tempCache.UpdateNeedCurTrader(false);
 
-                        this.sendCacheUpdataMsg(tempCache);
+                        this.sendCacheUpdateMsg(tempCache);
                     }
                 });
 
@@ -83,7 +83,7 @@ namespace O.Menu.Ins.Trader
             this.asyncManager.BeginInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.DeleteTraderInfo), traderList);
         }
 
-        private void sendCacheUpdataMsg(OperatorCache cache)
+        private void sendCacheUpdateMsg(OperatorCache cache)
         {
             ICache<OperatorCache> temp = GContext.Get<IClientCacheReader>().Operator as ICache<OperatorCache>;
             if (temp != null)
@@ -102,13 +102,13 @@ namespace O.Menu.Ins.Trader
             {
                 traderResult = this.traderService.UpdateTrader(traderList);
 
-                bool flag = (traderResult[0].ErrorNo == 0) ? false : true;
+                bool failed = (traderResult[0].ErrorNo == 0) ? false : true;
                 OperatorCache tempCache = GContext.Get<IClientCacheReader>().Operator.GetPK(traderResult[0].OperatorNo) as OperatorCache;
 
-                if (flag)
+                if (failed)
                 {
                     tempCache.UpdateNeedCurTrader(!traderList[0].TradeFlag);
-                    this.sendCacheUpdataMsg(tempCache);
+                    this.sendCacheUpdateMsg(tempCache);
                     this.asyncManager.CallView<List<TraderInfoResult>>(new Action<List<TraderInfoResult>>(this.traderView.ShowTraderResult), traderResult);
                 }
                 else

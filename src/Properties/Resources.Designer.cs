@@ -31,11 +31,11 @@ namespace O.Menu.Ins.Trader.Properties
             }
         }
 
-        internal static string CacaheInitError
+        internal static string CacheInitError
         {
             get
             {
-                return ResourceManager.GetString("CacaheInitError", resourceCulture);
+                return ResourceManager.GetString("CacheInitError", resourceCulture);
             }
         }
 
