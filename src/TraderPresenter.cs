@@ -3,7 +3,6 @@ namespace O.Menu.Ins.Trader
     using O.BizCommon.Cache;
     using O.Common.GlobalContext;
     using O.Common.Thread;
-    using System;
     using System.Collections.Generic;
 
     public class TraderPresenter : ITraderPresenter
@@ -15,15 +14,14 @@ namespace O.Menu.Ins.Trader
         public TraderPresenter(ITrader view)
         {
             this.traderView = view;
-            this.asyncManager = new AsyncManager(new Action<Exception>(view.FailHandle));
+            this.asyncManager = new AsyncManager(view.FailHandle);
         }
 
         public void AddTraderInfo(AsyncContext context, List<TraderInfo> traderList)
         {
-            List<TraderInfoResult> traderResult = new List<TraderInfoResult>();
             if (!context.NeedStop)
             {
-                traderResult = this.traderService.AddTrader(traderList);
+                List<TraderInfoResult> traderResult = this.traderService.AddTrader(traderList);
 
                 traderResult.ForEach(x =>
                 {
@@ -37,25 +35,24 @@ namespace O.Menu.Ins.Trader
                         this.sendCacheUpdateMsg(tempCache);
                     }
                 });
-                this.asyncManager.CallView<List<TraderInfoResult>>(new Action<List<TraderInfoResult>>(this.traderView.ShowTraderResult), traderResult);
+                this.asyncManager.CallView(this.traderView.ShowTraderResult, traderResult);
             }
         }
 
         void ITraderPresenter.AddTrader(List<TraderInfo> traderList)
         {
-            if (this.asyncManager.IsRunning<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.AddTraderInfo)))
+            if (this.asyncManager.IsRunning<List<TraderInfo>>(this.AddTraderInfo))
             {
-                this.asyncManager.StopInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.AddTraderInfo));
+                this.asyncManager.StopInvoke<List<TraderInfo>>(this.AddTraderInfo);
             }
-            this.asyncManager.BeginInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.AddTraderInfo), traderList);
+            this.asyncManager.BeginInvoke<List<TraderInfo>>(this.AddTraderInfo, traderList);
         }
 
         public void DeleteTraderInfo(AsyncContext context, List<TraderInfo> traderList)
         {
-            List<TraderInfoResult> traderResult = new List<TraderInfoResult>();
             if (!context.NeedStop)
             {
-                traderResult = this.traderService.DeleteTrader(traderList);
+                List<TraderInfoResult> traderResult = this.traderService.DeleteTrader(traderList);
 
                 traderResult.ForEach(x =>
                 {
@@ -70,17 +67,17 @@ namespace O.Menu.Ins.Trader
                     }
                 });
 
-                this.asyncManager.CallView<List<TraderInfoResult>>(new Action<List<TraderInfoResult>>(this.traderView.ShowTraderResult), traderResult);
+                this.asyncManager.CallView(this.traderView.ShowTraderResult, traderResult);
             }
         }
 
         void ITraderPresenter.DeleteTrader(List<TraderInfo> traderList)
         {
-            if (this.asyncManager.IsRunning<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.DeleteTraderInfo)))
+            if (this.asyncManager.IsRunning<List<TraderInfo>>(this.DeleteTraderInfo))
             {
-                this.asyncManager.StopInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.DeleteTraderInfo));
+                this.asyncManager.StopInvoke<List<TraderInfo>>(this.DeleteTraderInfo);
             }
-            this.asyncManager.BeginInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.DeleteTraderInfo), traderList);
+            this.asyncManager.BeginInvoke<List<TraderInfo>>(this.DeleteTraderInfo, traderList);
         }
 
         private void sendCacheUpdateMsg(OperatorCache cache)
@@ -97,19 +94,18 @@ namespace O.Menu.Ins.Trader
 
         public void UpdateTraderInfo(AsyncContext context, List<TraderInfo> traderList)
         {
-            List<TraderInfoResult> traderResult = new List<TraderInfoResult>();
             if (!context.NeedStop)
             {
-                traderResult = this.traderService.UpdateTrader(traderList);
+                List<TraderInfoResult> traderResult = this.traderService.UpdateTrader(traderList);
 
-                bool failed = (traderResult[0].ErrorNo == 0) ? false : true;
+                bool failed = traderResult[0].ErrorNo != 0;
                 OperatorCache tempCache = GContext.Get<IClientCacheReader>().Operator.GetPK(traderResult[0].OperatorNo) as OperatorCache;
 
                 if (failed)
                 {
                     tempCache.UpdateNeedCurTrader(!traderList[0].TradeFlag);
                     this.sendCacheUpdateMsg(tempCache);
-                    this.asyncManager.CallView<List<TraderInfoResult>>(new Action<List<TraderInfoResult>>(this.traderView.ShowTraderResult), traderResult);
+                    this.asyncManager.CallView(this.traderView.ShowTraderResult, traderResult);
                 }
                 else
                 {
@@ -120,11 +116,11 @@ namespace O.Menu.Ins.Trader
 
         void ITraderPresenter.UpdateTrader(List<TraderInfo> traderList)
         {
-            if (this.asyncManager.IsRunning<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.UpdateTraderInfo)))
+            if (this.asyncManager.IsRunning<List<TraderInfo>>(this.UpdateTraderInfo))
             {
-                this.asyncManager.StopInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.UpdateTraderInfo));
+                this.asyncManager.StopInvoke<List<TraderInfo>>(this.UpdateTraderInfo);
             }
-            this.asyncManager.BeginInvoke<List<TraderInfo>>(new Action<AsyncContext, List<TraderInfo>>(this.UpdateTraderInfo), traderList);
+            this.asyncManager.BeginInvoke<List<TraderInfo>>(this.UpdateTraderInfo, traderList);
         }
     }
 }

@@ -20,8 +20,7 @@ namespace O.Menu.Ins.Trader
             {
                 input.OinstradeoperTradeList.AddRange(traderList.Select(x => new zl_oinstradeoper_trade() {TradeOperator = x.OperatorNo, OpTradeFlag = '1' }));
 
-                var result = new List<LSOUTPUT_操作员_交易员新增>();
-                result = GContext.Get<LSController>().LS_操作员_交易员新增.Call(input, GContext.Get<IAppSession>().OperatorInfo.CompanyId);
+                var result = GContext.Get<LSController>().LS_操作员_交易员新增.Call(input, GContext.Get<IAppSession>().OperatorInfo.CompanyId);
                 if (result != null || result.Count == 0)
                 {
                     foreach (var item in result)
@@ -61,8 +60,7 @@ namespace O.Menu.Ins.Trader
             {
                 input.OinstradeoperTradeList.AddRange(traderList.Select(x => new zl_oinstradeoper() { TradeOperator = x.OperatorNo}));
 
-                var result = new List<LSOUTPUT_操作员_交易员删除>();
-                result = GContext.Get<LSController>().LS_操作员_交易员删除.Call(input, GContext.Get<IAppSession>().OperatorInfo.CompanyId);
+                var result = GContext.Get<LSController>().LS_操作员_交易员删除.Call(input, GContext.Get<IAppSession>().OperatorInfo.CompanyId);
                 if (result != null || result.Count == 0)
                 {
                     foreach (var item in result)
@@ -99,7 +97,7 @@ namespace O.Menu.Ins.Trader
 
             foreach (var item in traderList)
             {
-                input.OinstradeoperTradeList.Add(new zl_oinstradeoper_trade() { TradeOperator = item.OperatorNo, OpTradeFlag = item.TradeFlag == true ? '1' : '0' });
+                input.OinstradeoperTradeList.Add(new zl_oinstradeoper_trade() { TradeOperator = item.OperatorNo, OpTradeFlag = item.TradeFlag ? '1' : '0' });
             }
 
             try
